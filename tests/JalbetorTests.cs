@@ -11,10 +11,7 @@ using Xunit;
 
 namespace Almelia.Tests
 {
-    /// <summary>
-    /// Starts the built stand-in service from its project folder, so that its wwwroot is found,
-    /// waits until it answers, and ends it.
-    /// </summary>
+    // Runs the built stand-in service in its project folder, where its wwwroot is.
     public class ServiceFixture : IDisposable
     {
         public const string Address = "http://127.0.0.1:8089/";

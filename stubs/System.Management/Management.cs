@@ -51,7 +51,6 @@ namespace System.Management
             m_macAddress = macAddress;
         }
 
-        // Only "IPEnabled" and "MacAddress" are asked for.
         public object this[string propertyName]
         {
             get { return propertyName == "IPEnabled" ? (object)m_ipEnabled : m_macAddress; }
