@@ -26,7 +26,7 @@ namespace Almelia
         string m_ServerVersion;
         static Stream GetLocalStream(string filename)
         {
-            return new FileStream(filename, FileMode.Open);
+            return new FileStream(filename, FileMode.Open, FileAccess.Read);
         }
         static Stream GetURLStream(String strURL)
         {
@@ -155,6 +155,8 @@ namespace Almelia
                 }
                 mo.Dispose();
             }
+            moc.Dispose();
+            mc.Dispose();
             MACAddress = MACAddress.Replace(":", "");
             return MACAddress;
         }
@@ -208,10 +210,9 @@ namespace Almelia
             {
                 if (!strLine.StartsWith(";"))//skip commented..
                 {
-                    // A line with no '=' or with more than one is skipped, so a value holding '='
-                    // (a URL with a query string, say) is ignored. If a key appears twice, the
-                    // last one wins.
-                    string[] split = strLine.Split('=');
+                    // A line with no '=' is skipped; the value may hold '=' (a URL with a query
+                    // string, say). If a key appears twice, the last one wins.
+                    string[] split = strLine.Split(new char[] { '=' }, 2);
                     if (split.Length == 2)
                     {
                         if (split[0] == "welcome")

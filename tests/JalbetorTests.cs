@@ -163,8 +163,10 @@ namespace Almelia.Tests
             {
                 JalbetorDatabase database = Initialized();
                 Assert.Equal("Client:v702, Server:5.32 (proxy), Database:local-1", database.Version);
-                Assert.Equal("Welcome to elnonex..", database.WelcomeMessage);
+                Assert.Equal("a=b", database.WelcomeMessage);
+                Stream open = database.GetChannels();
                 Assert.Equal("local list", ReadAll(database.GetChannels()));
+                open.Close();
                 Assert.True(database.ReportBrokenChannel("local"));
             }
             finally

@@ -28,6 +28,10 @@ namespace System.Management
             }
             return instances;
         }
+
+        public void Dispose()
+        {
+        }
     }
 
     public class ManagementObjectCollection : IEnumerable
@@ -37,6 +41,10 @@ namespace System.Management
         public IEnumerator GetEnumerator()
         {
             return m_objects.GetEnumerator();
+        }
+
+        public void Dispose()
+        {
         }
     }
 
