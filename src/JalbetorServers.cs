@@ -3,17 +3,16 @@ using System;
 namespace Almelia
 {
 using Almelia.elnonex.tortevik.testservice;
-using Almelia;
     /// <summary>
     /// Forwards every call unchanged to the generated web service proxy, which is created once per
     /// instance.
     /// </summary>
     public class RemoteJalbetorServer : IJalbetorServer
     {
-        private Almelia.elnonex.tortevik.testservice.Service1 m_jalbetorService;
+        private Service1 m_jalbetorService;
         public RemoteJalbetorServer()
         {
-            m_jalbetorService = new Almelia.elnonex.tortevik.testservice.Service1();
+            m_jalbetorService = new Service1();
         }
 
         #region IJalbetorServer Members
