@@ -14,7 +14,7 @@ namespace Almelia
         private const string CLIENT_VERSION = "v702";
         private const string LOCAL_CONTROL_FILE = "d:\\Almelia\\control.txt";
         string m_channelfile;
-        string m_NewChannels;
+        string m_newlyaddedfile;
         string m_categoryfile;
         string m_countryfile;
         string m_Welcome;
@@ -85,7 +85,7 @@ namespace Almelia
         }
         public Stream GetNewlyAdded()
         {
-            return getStream(m_NewChannels);
+            return getStream(m_newlyaddedfile);
         }
         public Stream GetCategories()
         {
@@ -229,7 +229,7 @@ namespace Almelia
                         else if (split[0] == "version")
                             m_DatabaseVersion = split[1];
                         else if (split[0] == "newlyadded")
-                            m_NewChannels = split[1];
+                            m_newlyaddedfile = split[1];
                     }
                 }
                 strLine = sr.ReadLine();
