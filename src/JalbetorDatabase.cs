@@ -37,8 +37,7 @@ namespace Almelia
             request.Timeout = 5000; // 5 second timeout
             response = request.GetResponse();
 
-            Stream strm = response.GetResponseStream();
-            return strm;
+            return response.GetResponseStream();
         }
         /// <summary>
         /// The caller owns the returned stream. A null location, left when the control file lacks
@@ -134,7 +133,7 @@ namespace Almelia
                 bResult = true;
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 bResult = false;
             }
@@ -173,7 +172,7 @@ namespace Almelia
             {
                 Mac = GetMACAddress();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Mac = "error";
             }
